@@ -1,12 +1,12 @@
-// One test a job of the scene, each through the example's own scene and commands, then the rules
-// those jobs rest on. The engine's state is static, so the tests of this one class run in turn.
+// One test for each thing the scene does, each through the example's own scene and commands, then
+// the rules those rest on. The engine's state is static, so the tests of this one class run in turn.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
 
-public class JobTests {
+public class SceneTests {
 	static T Get<T> (string name) => GameObject.Find (name).GetComponent<T> ();
 
 	static string Shows (string screen) => Get<Renderer> (screen).material.mainTexture.name;
